@@ -61,7 +61,7 @@ public class FacesController : MonoBehaviour {
             }
         }
         transform.Translate(Vector3.down * speed * Time.deltaTime);
-        if (transform.position.x <= -5.6f)
+        if (transform.position.y <= -5.6f)
         {
             Destroy(gameObject);
         }

@@ -15,8 +15,7 @@ public class GroundDown : MonoBehaviour {
         if (GameManager._instance.gameState == GameState.Runing) { 
             transform.Translate(Vector3.down * speed * Time.deltaTime); 
         } 
-        // The removal check uses x while the motion is along y.
-        if (transform.position.x <= -8f) { 
+        if (transform.position.y <= -8f) { 
             Destroy(gameObject); 
         } 
 	} 

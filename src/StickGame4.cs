@@ -2,7 +2,7 @@ using DG.Tweening;
 using UnityEngine; 
 
 /// <summary>
-/// Falls at 1.5 units per second; it is destroyed by an x check, not by y.
+/// Falls at 1.5 units per second and is destroyed once it passes y = -5.6.
 /// </summary>
 public class StickGame4 : MonoBehaviour { 
 	float speed = 1.5f; 
@@ -15,7 +15,7 @@ public class StickGame4 : MonoBehaviour {
 	// Update is called once per frame 
 	void Update () { 
 		transform.Translate (Vector3.down * speed * Time.deltaTime); 
-		if (transform.position.x <= -5.6f) { 
+		if (transform.position.y <= -5.6f) { 
 			Destroy(gameObject); 
 		} 
 	} 

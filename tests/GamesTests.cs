@@ -1,8 +1,23 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class GamesTests : GameTest
 {
+    /// <summary>A face that each icon of game 7 asks for, by CurrentFace - 1.</summary>
+    static readonly string[] IconFace =
+    {
+        "oy=0.2", "oy=-0.2", "MouthOpen=50 EyeClosure=20", "MouthOpen=50 EyeClosure=20", "ox=-0.2", "ox=0.2",
+        "MouthOpen=50", "MouthOpen=50 oz=0.2", "MouthOpen=50 oz=-0.2", "Smile=50", "LipCornerDepressor=50", ""
+    };
+
+    /// <summary>Game 7 running with a face that no icon asks for (head tilted alone), until the first icon falls.</summary>
+    static FacesController FirstIcon()
+    {
+        Play("scene game7", "face oz=0.2", "click", "frames 55");
+        return Host.FindAll<FacesController>().Single();
+    }
+
     [Fact]
     public void Game3EyeClosureFlapsTheBirdAndTheBottomEndsTheRun()
     {
@@ -17,6 +32,20 @@ public class GamesTests : GameTest
 
         Play("face EyeClosure=0", "frames 100");
         Assert.Equal(GameState.Finish, Manager.gameState);
+    }
+
+    [Fact]
+    public void Game7AMissedIconIsGoneOnceItFallsPastTheBottom()
+    {
+        var icon = FirstIcon();
+        Object.Destroy(Find("Spawn7"));
+        Play("frames 370");
+        Assert.False(icon == null);
+
+        Play("frames 20");
+        Assert.True(icon == null);
+        Play("face " + IconFace[icon.CurrentFace - 1], "frames 2");
+        Assert.Equal(0, Manager.score);
     }
 
     [Fact]
