@@ -19,6 +19,49 @@ public class GamesTests : GameTest
     }
 
     [Fact]
+    public void Game1HeadTurnsSteerTheShooterAndItsGunShootsTheEnemies()
+    {
+        Play("scene game1", "click", "frames 1", "face ox=0.2", "frames 25");
+        var shooter = Find("Shooter").transform;
+        Assert.Equal(-2.22f, shooter.position.y, 2);
+        Play("face oz=-0.2", "frames 25");
+        Assert.Equal(0.78f, shooter.position.x, 2);
+
+        Play("frames 20", "touch Bullet(Clone) Tank(Clone)");
+        Assert.Equal(1, Manager.score);
+    }
+
+    [Fact]
+    public void Game1ADyingEnemyTakesNoSecondHitAndAHitOnTheShooterStopsTheGun()
+    {
+        Play("scene game1", "click", "frames 70", "touch Bullet(Clone) Tank(Clone)");
+        var tank = Find("Tank(Clone)");
+        Play("touch Bullet(Clone) Tank(Clone)", "frames 15");
+        Assert.Equal(1, Manager.score);
+        Assert.True(tank == null);
+
+        Play("frames 45", "touch Shooter Tank(Clone)");
+        int bullets = Host.FindAll<Bullet>().Count;
+        Play("frames 30");
+        Assert.Equal(GameState.Finish, Manager.gameState);
+        Assert.Null(Find("Shooter"));
+        Assert.Equal(bullets, Host.FindAll<Bullet>().Count);
+    }
+
+    [Fact]
+    public void Game2FaceHeightSteersTheBoatAndPassingAGapScores()
+    {
+        Play("scene game2", "click", "frames 1");
+        for (int i = 0; i < 11; i++) Play("face py=480");
+        Play("frames 100");
+        Assert.Equal(0.75f, Manager.YPosRatio);
+        Assert.Equal(-2.5f, Find("Boat").transform.position.y, 2);
+
+        Play("frames 50", "touch Boat Gap");
+        Assert.Equal(1, Manager.score);
+    }
+
+    [Fact]
     public void Game3EyeClosureFlapsTheBirdAndTheBottomEndsTheRun()
     {
         Play("scene game3", "click", "frames 5");
@@ -32,6 +75,75 @@ public class GamesTests : GameTest
 
         Play("face EyeClosure=0", "frames 100");
         Assert.Equal(GameState.Finish, Manager.gameState);
+    }
+
+    [Fact]
+    public void Game4HeadRollSteersTheCopter()
+    {
+        Play("scene game4", "click", "frames 1", "face oz=0.3", "frames 25");
+        var copter = Find("Copter").transform;
+        Assert.True(copter.position.x < -0.9f);
+        Assert.Equal(0.2f, copter.localScale.x);
+
+        Play("face oz=-0.3", "frames 200");
+        Assert.Equal(2.35f, copter.position.x);
+        Assert.Equal(-0.2f, copter.localScale.x);
+    }
+
+    [Fact]
+    public void Game5SmilingRollsTheHeroOnAndSpawnsObstacles()
+    {
+        Play("scene game5", "click", "frames 1", "face Smile=50", "frames 60");
+        Assert.True(Find("Ground1").transform.position.x < -2);
+        Assert.Equal("Obstacles", GameObject.FindGameObjectWithTag("Enemy").transform.parent.gameObject.name);
+
+        Play("face Smile=10", "frames 1");
+        var roller = Find("Roller").transform;
+        Quaternion rotation = roller.rotation;
+        float ground = Find("Ground1").transform.position.x;
+        Play("frames 10");
+        Assert.Equal(rotation, roller.rotation);
+        Assert.Equal(ground, Find("Ground1").transform.position.x);
+    }
+
+    [Fact]
+    public void Game6BrowsStepTheEmojiAndAStarInARingScores()
+    {
+        Play("scene game6", "click", "frames 1", "face BrowRaise=80", "face", "frames 20");
+        var emoji = Find("Emoji");
+        Assert.Equal(0.5f, emoji.transform.position.y, 3);
+        Play("face BrowFurrow=80", "face", "frames 20");
+        Assert.Equal(-0.7f, emoji.transform.position.y, 3);
+
+        Huan ring = null;
+        for (int i = 0; i < 2000 && ring == null; i++)
+        {
+            Play("frames 1");
+            ring = Host.FindAll<Huan>().FirstOrDefault(huan => huan.transform.parent.Find("star").gameObject.activeSelf);
+        }
+        Host.Frame(() => Host.Touch(emoji, ring.gameObject));
+        Assert.Equal(1, Manager.score);
+        Assert.Equal(0, Manager.StarNum);
+        Assert.False(ring.transform.parent.Find("star").gameObject.activeSelf);
+        Assert.True(ring.transform.parent.Find("huanbg").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void Game7HoldingAnIconsExpressionScoresIt()
+    {
+        var icon = FirstIcon();
+        Play("face " + IconFace[icon.CurrentFace - 1], "frames 1");
+        Assert.Equal(0, Manager.score);
+
+        Play("face oz=0.2", "frames 70", "face " + IconFace[icon.CurrentFace - 1], "face oz=0.2", "frames 10");
+        Assert.Equal(10, Manager.score);
+        Assert.True(icon.addScore.activeSelf);
+        Assert.True(Find("ComeOn").transform.localScale.x > 0);
+
+        Play("frames 110");
+        Assert.True(icon == null);
+        Assert.Equal(Vector3.zero, Find("ComeOn").transform.localScale);
+        Assert.Equal(10, Manager.score);
     }
 
     [Fact]
