@@ -14,7 +14,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
-        static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
         static readonly MainThread mainThread = new MainThread();
         internal static string sceneName = "", nextScene;
         internal static float time;
@@ -112,7 +112,7 @@ namespace UnityEngine
 
         public static List<T> FindAll<T>() where T : Component
         {
-            return objects.Where(go => go.activeInHierarchy).SelectMany(go => go.components.OfType<T>()).ToList();
+            return ActiveObjects.SelectMany(go => go.components.OfType<T>()).ToList();
         }
 
         public static IEnumerable<GameObject> ActiveObjects { get { return objects.Where(go => go.activeInHierarchy); } }
@@ -140,7 +140,7 @@ namespace UnityEngine
 
         internal static GameObject Find(Func<GameObject, bool> match)
         {
-            return objects.FirstOrDefault(go => go.activeInHierarchy && match(go));
+            return ActiveObjects.FirstOrDefault(match);
         }
 
         /// <summary>Awake for each component not yet awake, in an active object of the scene.</summary>
@@ -273,7 +273,7 @@ namespace UnityEngine
         static void Call(MonoBehaviour b, string message, params object[] args)
         {
             if (!Alive(b)) return;
-            string key = b.GetType().FullName + "." + message + "/" + args.Length;
+            var key = (b.GetType(), message, args.Length);
             if (!methods.TryGetValue(key, out MethodInfo method))
             {
                 for (var type = b.GetType(); method == null && type != typeof(MonoBehaviour); type = type.BaseType)
