@@ -73,8 +73,7 @@ public class UIControl : MonoBehaviour
             }
         }
 
-        // Start only syncs the two buttons here. GameManager's recording flag changes only when
-        // RecBtn is pressed.
+        // Start only syncs the two buttons here. GameManager reads the saved switch when it wakes.
         if (PlayerPrefs.GetString("RecOn") == "FALSE")          //当录像开关为关闭时，关闭录像功能
         {
             if ((RecOnBtn != null || RecOffBtn != null))
@@ -119,7 +118,7 @@ public class UIControl : MonoBehaviour
         HasCamAuthor = Application.HasUserAuthorization(UserAuthorization.WebCam);     //查询是否给予权限
         if (Application.HasUserAuthorization(UserAuthorization.WebCam))
         {
-
+            cameraObj.SetActive(false);
         }
     }
 

@@ -20,12 +20,13 @@ public class HomeTests : GameTest
     [Fact]
     public void CameraPermissionIsStoredAndThePopupCanBeClosed()
     {
-        Play("scene home", "frames 1", "camera deny", "frames 2", "press GetCameraOth");
+        Play("scene home", "frames 1", "press GetCameraAuthor", "camera deny", "frames 2");
         Assert.False(UIControl.HasCamAuthor);
-        Assert.Null(Find("CameraPopup"));
+        Assert.NotNull(Find("CameraPopup"));
 
         Play("camera allow", "press GetCameraAuthor", "frames 2");
         Assert.True(UIControl.HasCamAuthor);
+        Assert.Null(Find("CameraPopup"));
     }
 
     [Fact]
@@ -52,7 +53,10 @@ public class HomeTests : GameTest
     [Fact]
     public void WithoutCameraPermissionNoLifeIsSpentAndPermissionIsAskedAgain()
     {
-        Play("scene home", "frames 1", "camera deny", "frames 2", "press GetCameraOth", "press StartGame1");
+        Play("scene home", "frames 1", "camera deny", "frames 2", "press GetCameraOth");
+        Assert.Null(Find("CameraPopup"));
+
+        Play("press StartGame1");
         Assert.Equal("home", SceneManager.GetActiveScene().name);
         Assert.Equal(5, Lives);
         Assert.NotNull(Find("CameraPopup"));
