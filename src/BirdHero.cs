@@ -35,7 +35,7 @@ public class BirdHero : MonoBehaviour
         spriteRender.sprite = BirdSprites[frameTick % 2];
 
 
-        if (WasTouchedOrClicked())
+        if (WasTouchedOrClicked() && GameManager._instance.gameState != GameState.Finish)
         {
             
             GameManager._instance.gameState = GameState.Runing;
@@ -212,13 +212,13 @@ public class BirdHero : MonoBehaviour
 
                 
         }
-        else
+        else if (collider.tag != "Enemy")
         {
             if (UIControl.isSoundOn)
             {
                 source.PlayOneShot(scoreClip);
             }
-            // Every other trigger adds 1, with no tag filter.
+            // Every trigger but an Enemy adds 1.
             GameManager._instance.score += score;
         }
     }

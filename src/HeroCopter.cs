@@ -33,9 +33,9 @@ public class HeroCopter : MonoBehaviour {
 		spriteRender.sprite = CopterSprites[index]; 
 		
 		
-		if (WasTouchedOrClicked ()) { 
-			// Any click sets Runing, in any state, and hides the start hints if they are still
-			// active.
+		if (WasTouchedOrClicked () && GameManager._instance.gameState != GameState.Finish) { 
+			// A click sets Runing in any state but Finish, and hides the start hints if they are
+			// still active.
 			GameManager._instance.gameState = GameState.Runing; 
 			if (GameObject.FindGameObjectWithTag ("GameTip")) { 
 				GameObject.FindGameObjectWithTag ("GameTip").SetActive (false); 
@@ -153,9 +153,8 @@ public class HeroCopter : MonoBehaviour {
                 }
             } catch {
             }
-        } else {
-            // Any trigger other than an Enemy during a run, or any trigger after the game has
-            // ended, adds a point.
+        } else if (collider.tag != "Enemy") {
+            // Any trigger other than an Enemy adds a point.
             GameManager._instance.score += score; 
         } 
     } 

@@ -33,7 +33,7 @@ public class HeroEmoji : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if (WasTouchedOrClicked ()) { 
+		if (WasTouchedOrClicked () && GameManager._instance.gameState != GameState.Finish) { 
 			GameManager._instance.gameState = GameState.Runing; 
 			if (GameObject.FindGameObjectWithTag ("GameTip")) { 
 				GameObject.FindGameObjectWithTag ("GameTip").SetActive (false); 

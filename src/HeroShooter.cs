@@ -13,7 +13,7 @@ public class HeroShooter : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		if (WasTouchedOrClicked ()) {
+		if (WasTouchedOrClicked () && GameManager._instance.gameState != GameState.Finish) {
 			// Only the click that starts a run opens fire; a second openFire doubles the schedule.
 			if (GameManager._instance.gameState != GameState.Runing) {
 				gun.openFire ();

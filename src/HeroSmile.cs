@@ -38,7 +38,7 @@ public class HeroSmile : MonoBehaviour {
         else {
             spriteRender.sprite = HeroSprites2[index];
         }
-		if (WasTouchedOrClicked ()) { 
+		if (WasTouchedOrClicked () && GameManager._instance.gameState != GameState.Finish) { 
 			GameManager._instance.gameState = GameState.Runing; 
 			if (GameObject.FindGameObjectWithTag ("GameTip")) { 
 				GameObject.FindGameObjectWithTag ("GameTip").SetActive (false); 

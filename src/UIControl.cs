@@ -394,6 +394,7 @@ public class UIControl : MonoBehaviour
             GameManager._instance.gameState = GameState.Continue;
             GameManager._instance.score = 0;
             GameManager._instance.StarNum = 0;
+            Time.timeScale = 1;
             SceneManager.LoadScene(SceneManager.GetActiveScene().name);
         }
         else    //否则弹出领取血量界面
@@ -454,6 +455,7 @@ public class UIControl : MonoBehaviour
         // The GameManager object is destroyed by name before leaving, so its state is not kept
         // into the home scene.
         Destroy(GameObject.Find("GameManager"));
+        Time.timeScale = 1;
         SceneManager.LoadScene("home");
     }
 
@@ -467,8 +469,8 @@ public class UIControl : MonoBehaviour
             source.PlayOneShot(clickClip);
         }
         PauseCanvasObj.SetActive(true);
-        // A timeScale of 0 freezes everything driven by scaled time. Only ContinueBtn sets it back
-        // to 1.
+        // A timeScale of 0 freezes everything driven by scaled time. ContinueBtn, and ReStartGame
+        // or HomeBtn as they load a scene, set it back to 1.
         Time.timeScale = 0;
     }
 

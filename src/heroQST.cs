@@ -29,7 +29,7 @@ public class heroQST : MonoBehaviour
 		spriteRender.sprite = BoatSprites[frameTick % 2];
 
 
-		if (WasTouchedOrClicked())
+		if (WasTouchedOrClicked() && GameManager._instance.gameState != GameState.Finish)
 		{
 
 			GameManager._instance.gameState = GameState.Runing;
@@ -161,13 +161,13 @@ public class heroQST : MonoBehaviour
 
 		}
 
-		else if(collider.tag != "Ground")
+		else if(collider.tag != "Ground" && collider.tag != "Enemy")
 		{
 			if (UIControl.isSoundOn)
 			{
 				source.PlayOneShot(scoreClip);
 			}
-			// Each non-Ground trigger that passes adds 1.
+			// Each trigger that is neither Ground nor Enemy adds 1.
 			GameManager._instance.score += score;
 		}
 		

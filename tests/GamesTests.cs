@@ -59,6 +59,10 @@ public class GamesTests : GameTest
 
         Play("frames 50", "touch Boat Gap");
         Assert.Equal(1, Manager.score);
+
+        Play("touch Boat Stick(Clone)", "touch Boat Stick(Clone)");
+        Assert.Equal(GameState.Finish, Manager.gameState);
+        Assert.Equal(1, Manager.score);
     }
 
     [Fact]
@@ -104,6 +108,10 @@ public class GamesTests : GameTest
         Play("frames 10");
         Assert.Equal(rotation, roller.rotation);
         Assert.Equal(ground, Find("Ground1").transform.position.x);
+
+        Play("bump Roller Enemy", "click", "frames 1");
+        Assert.Equal(GameState.Finish, Manager.gameState);
+        Assert.False(ScreenCorder._instance.isRecording);
     }
 
     [Fact]

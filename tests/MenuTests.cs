@@ -14,7 +14,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void PauseFreezesTheGameUntilContinue()
+    public void PauseFreezesTheGameUntilContinueRestartOrHome()
     {
         Play("scene game3", "click", "frames 1", "face EyeClosure=20", "frames 1", "press PauseBtn");
         Vector3 paused = Find("Bird").transform.position;
@@ -27,6 +27,11 @@ public class MenuTests : GameTest
         Assert.Equal(1, Time.timeScale);
         Assert.Null(Find("PauseCanvas"));
         Assert.NotEqual(paused, Find("Bird").transform.position);
+
+        Play("press PauseBtn", "press ReStartGame", "frames 1");
+        Assert.Equal(1, Time.timeScale);
+        Play("press PauseBtn", "press HomeBtn", "frames 1");
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
