@@ -82,7 +82,7 @@ public class GamesTests : GameTest
     }
 
     [Fact]
-    public void Game4HeadRollSteersTheCopter()
+    public void Game4HeadRollSteersTheCopterAndSticksAreGoneOnceTheyFallPastTheBottom()
     {
         Play("scene game4", "click", "frames 1", "face oz=0.3", "frames 25");
         var copter = Find("Copter").transform;
@@ -92,6 +92,10 @@ public class GamesTests : GameTest
         Play("face oz=-0.3", "frames 200");
         Assert.Equal(2.35f, copter.position.x);
         Assert.Equal(-0.2f, copter.localScale.x);
+
+        var stick = Find("StickGame4(Clone)");
+        Play("frames 400");
+        Assert.True(stick == null);
     }
 
     [Fact]
