@@ -21,10 +21,10 @@ public class Spawn2 : MonoBehaviour
     {
         if(GameManager._instance.gameState == GameState.Runing)
         {
-            // This random value is used as the y position, within [-1.6, 1.6).
-            float x = Random.Range(-1.6f, 1.6f);
+            // Height is random in [-1.6, 1.6).
+            float y = Random.Range(-1.6f, 1.6f);
             // Spawns at the spawner's x with z = -1.
-            Instantiate(stickPrefab, new Vector3(transform.position.x, x, -1), Quaternion.identity);
+            Instantiate(stickPrefab, new Vector3(transform.position.x, y, -1), Quaternion.identity);
         }
     }
 }

@@ -23,8 +23,8 @@ public class Spawn5 : MonoBehaviour {
 		if (GameManager._instance.gameState == GameState.Runing) {
 			if (GameManager._instance.isSmiling) { 
 				// Random.Range(0,2) returns 0 or 1, so each prefab is picked half the time.
-				GameObject emeny = Instantiate(Random.Range(0,2)==1? Obs1Prefab: Obs2Prefab, new Vector3(transform.position.x, -1f,-0.5f), Quaternion.identity);
-                emeny.transform.parent = ObsParentObj.transform;
+				GameObject enemy = Instantiate(Random.Range(0,2)==1? Obs1Prefab: Obs2Prefab, new Vector3(transform.position.x, -1f,-0.5f), Quaternion.identity);
+                enemy.transform.parent = ObsParentObj.transform;
             }
 			
 		}
