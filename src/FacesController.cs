@@ -55,7 +55,7 @@ public class FacesController : MonoBehaviour {
             Spawn7.ComeOnObj.transform.DOScale(Vector3.one,0.5f).OnComplete(() => { Spawn7.ComeOnObj.transform.DOScale(Vector3.one, 0.2f).OnComplete(() =>
             { Spawn7.ComeOnObj.transform.DOScale(Vector3.zero, 0.2f); }); });
             // Clearing is immediate, since the flags are rebuilt at the start of every Update.
-            for (int i = 0; i < 12; i++)
+            for (int i = 0; i < Expressions.Length; i++)
             {
                 Expressions[i] = false;
             }

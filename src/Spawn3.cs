@@ -22,7 +22,7 @@ public class Spawn3 : MonoBehaviour {
 		if (GameManager._instance.gameState == GameState.Runing) {
 			// Height is random in [-1, 2.4).
 			float y = Random.Range(-1f, 2.4f);
-				GameObject stick = Instantiate(stickPrefab, new Vector3(transform.position.x,y, -1f), Quaternion.identity); 
+			Instantiate(stickPrefab, new Vector3(transform.position.x,y, -1f), Quaternion.identity); 
 				
 		}
 	} 

@@ -22,7 +22,7 @@ public class Spawn4 : MonoBehaviour {
 	public void createStick() { 
 		if (GameManager._instance.gameState == GameState.Runing) {
 			float x = Random.Range(-0.85f, 0.7f);
-				GameObject stick = Instantiate(stickPrefab, new Vector3(x,transform.position.y, -1f), Quaternion.identity); 
+			Instantiate(stickPrefab, new Vector3(x,transform.position.y, -1f), Quaternion.identity); 
 				
 		}
 	} 

@@ -31,7 +31,7 @@ public class ViewCam : MonoBehaviour
             float rotateZ = -cameraInput.videoRotationAngle;
             transform.rotation *= Quaternion.AngleAxis(rotateZ, Vector3.forward);
         }
-        ratio = (float)screenTexture.width / (float)screenTexture.height;
+        ratio = (float)screenTexture.width / screenTexture.height;
         // Portrait keeps width and stretches height. For example, 480x640 gives 0.75, so height
         // becomes width/0.75. Landscape 640x480 gives 1.333, so width becomes height*1.333.
         if (ratio < 1)
